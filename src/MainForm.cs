@@ -94,6 +94,7 @@ namespace ScriTra2
 		public MainForm()
 		{
 			InitializeComponent();
+			DefaultSpliter = Options.Spliter;
 		}
 
 
@@ -198,9 +199,9 @@ namespace ScriTra2
 									{
 										Options.chkAutoSave.Checked = true;
 										Options.numAutoSaveInterval.Value = interval;
-										// The interval is scaled by 6000 ms. For example, a stored
-										// 5 gives 30000 ms.
-										Timer_AutoSave.Enabled = true; Timer_AutoSave.Interval = interval * 6000;
+										// The interval is in minutes. For example, a stored 5 gives
+										// 300000 ms.
+										Timer_AutoSave.Enabled = true; Timer_AutoSave.Interval = interval * 60000;
 									}
 									else
 									{
@@ -239,7 +240,10 @@ namespace ScriTra2
 											Options.chkRememberPosition.Checked = true;
 										}
 										else if (string.Compare(str, "Max", true) == 0)
+										{
 											WindowState = FormWindowState.Maximized;
+											Options.chkRememberPosition.Checked = true;
+										}
 									}
 								}
 								else if (str.Contains("QuitSave"))
@@ -445,9 +449,8 @@ namespace ScriTra2
 					tSB.Append((string)Options.listPuncReplace.Rows[i].Cells["colPuncReplaced"].Value + '|');
 				}
 				// The trailing '|' is dropped. Rows (a,b),(c,d) build "a|b|c|d|", which becomes
-				// "a|b|c|d". With no rows the length is -1, and ToString throws here with no
-				// catch.
-				DefaultPR = string.Copy(tSB.ToString(0, tSB.Length - 1));
+				// "a|b|c|d". Math.Max keeps an empty grid from asking for length -1.
+				DefaultPR = string.Copy(tSB.ToString(0, Math.Max(0, tSB.Length - 1)));
 			}
 
 			//人名替换
@@ -460,7 +463,7 @@ namespace ScriTra2
 					tSB.Append((string)Options.listNameReplace.Rows[i].Cells["colNameOri"].Value + '|');
 					tSB.Append((string)Options.listNameReplace.Rows[i].Cells["colNameReplaced"].Value + '|');
 				}
-				DefaultNR = string.Copy(tSB.ToString(0, tSB.Length - 1));
+				DefaultNR = string.Copy(tSB.ToString(0, Math.Max(0, tSB.Length - 1)));
 			}
 		}
 
@@ -872,6 +875,8 @@ namespace ScriTra2
 			WriteDefaultSettings();
 			//应用当前配置设置
 			SetCustomSetting();
+			Timer_AutoSave.Interval = (int)Options.numAutoSaveInterval.Value * 60000;
+			Timer_AutoSave.Enabled = Options.chkAutoSave.Checked;
 			//上色
 			if (SrcBox.ReColor)
 				SrcBox.ColorAll();
@@ -995,6 +1000,9 @@ namespace ScriTra2
 		private void MainForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			UnregisterHotKeys();
+			//记录最后编辑的文件和窗口位置
+			if (Options.chkAutoLoad.Checked || Options.chkRememberPosition.Checked)
+				WriteDefaultSettings();
 		}
 
 
@@ -1081,12 +1089,10 @@ namespace ScriTra2
 				//处理人名
 				string namepure = SelectedKeywords.Trim().Replace(" ", "").Replace("\n", "").Replace("\u3000", "");
 				string spl = Options.Spliter.ToString();
-				// Filter_Names is one string joined by the separator. The three tests find the
-				// name in the middle, at the start or at the end. For example, with ',' and
-				// "A,Bob,C": ",C" sits at 7 - 1 - 1 = 5.
-				if (SrcBox.Filter_Names.IndexOf(spl + namepure + spl) >= 0 ||
-					SrcBox.Filter_Names.IndexOf(namepure + spl) == 0 ||
-					SrcBox.Filter_Names.IndexOf(spl + namepure) == ( SrcBox.Filter_Names.Length - namepure.Length - 1 ))
+				// Filter_Names is one string joined by the separator. With a separator added at
+				// both ends, a whole entry stands between two separators. For example, with ','
+				// and "A,Bob,C": ",C," is found in ",A,Bob,C,".
+				if ((spl + SrcBox.Filter_Names + spl).IndexOf(spl + namepure + spl) >= 0)
 				{
 					addtoNameFilter.Text = "从人名过滤器中删除\"" + namepure + "\"";
 					IsAddNameFilter = false;
@@ -1206,11 +1212,9 @@ namespace ScriTra2
 				SrcBox.ReplaceRules_Names.Add(SelectedKeywords);
 				string namepure = SelectedKeywords.Trim().Replace(" ", "").Replace("\n", "").Replace("\u3000", "");
 				string spl = ((char)Options.Spliter).ToString();
-				// The same three-position check as in popupMenu_Opening. The name is appended only
+				// The same whole-entry check as in popupMenu_Opening. The name is appended only
 				// if it is not already listed.
-				if (SrcBox.Filter_Names.IndexOf(spl + namepure + spl) < 0 &&
-					SrcBox.Filter_Names.IndexOf(namepure + spl) != 0 &&
-					SrcBox.Filter_Names.IndexOf(spl + namepure) != (SrcBox.Filter_Names.Length - namepure.Length - 1))
+				if ((spl + SrcBox.Filter_Names + spl).IndexOf(spl + namepure + spl) < 0)
 				{
 					if (string.IsNullOrWhiteSpace(SrcBox.Filter_Names))
 						SrcBox.Filter_Names = namepure;
@@ -1219,9 +1223,7 @@ namespace ScriTra2
 				}
 				SrcBox.ReplaceRules_Names.Add(ori);
 				namepure = ori.Trim().Replace(" ", "").Replace("\n", "").Replace("\u3000", "");
-				if (SrcBox.Filter_Names.IndexOf(spl + namepure + spl) < 0 &&
-					SrcBox.Filter_Names.IndexOf(namepure + spl) != 0 &&
-					SrcBox.Filter_Names.IndexOf(spl + namepure) != (SrcBox.Filter_Names.Length - namepure.Length - 1))
+				if ((spl + SrcBox.Filter_Names + spl).IndexOf(spl + namepure + spl) < 0)
 				{
 					if (string.IsNullOrWhiteSpace(SrcBox.Filter_Names))
 						SrcBox.Filter_Names = namepure;

@@ -1250,10 +1250,12 @@ namespace ScriTra2
                     SW.WriteLine("out={0}", CodingOut.CodePage);
                     SW.WriteLine("<Filters>");
                     SW.WriteLine("spliter={0}", Spliter);
-                    SW.WriteLine("comments={0}", Filter_Comments);
-                    SW.WriteLine("lines={0}", Filter_Lines);
-                    SW.WriteLine("puncs={0}", Filter_Puncs);
-                    SW.WriteLine("names={0}", Filter_Names);
+                    // A filter that is off is written empty, since LoadFile derives each switch
+                    // from non-blank text.
+                    SW.WriteLine("comments={0}", EnableFilterComments ? Filter_Comments : "");
+                    SW.WriteLine("lines={0}", EnableFilterLines ? Filter_Lines : "");
+                    SW.WriteLine("puncs={0}", EnableFilterPuncs ? Filter_Puncs : "");
+                    SW.WriteLine("names={0}", EnableFilterNames ? Filter_Names : "");
                     SW.WriteLine("inner={0}", EnableFilterInnerScripts);
                     SW.WriteLine("SplitWithPuncs={0}", SplitPuncs);
 

@@ -22,6 +22,8 @@ namespace ScriTra2.Tests
         public readonly Queue<DialogResult> Answers = new Queue<DialogResult>();
         /// <summary>The path the next file dialog takes.</summary>
         public string DialogPath;
+        /// <summary>What the next input box is answered with.</summary>
+        public string InputText;
         readonly Timer answerer = new Timer { Interval = 50 };
         DialogResult last = DialogResult.No;
 
@@ -91,6 +93,14 @@ namespace ScriTra2.Tests
                     if (Answers.Count > 0) last = Answers.Dequeue();
                     open.DialogResult = last;
                 }
+                else if (open.GetType() == typeof(Form) && InputText != null)
+                {
+                    foreach (Control c in open.Controls)
+                        if (c is TextBox) c.Text = InputText;
+                    InputText = null;
+                    foreach (Control c in open.Controls)
+                        if (c is Button && c.Text == "OK") ((Button)c).PerformClick();
+                }
                 else if (type == "DialogForm")
                 {
                     var dialog = open.Field<CommonDialog>("owner");
@@ -102,6 +112,11 @@ namespace ScriTra2.Tests
                     }
                     else
                         open.DialogResult = DialogResult.Cancel;
+                }
+                else if (!(open is MainForm) && !(open is SettingForm))
+                {
+                    Messages.Add(type);
+                    open.Close();
                 }
             }
         }
