@@ -164,7 +164,8 @@ namespace ScriTra2
                 // This constructor lets a byte order mark in the file take precedence over
                 // CodePage for reading; CodePage itself is not changed.
                 DownFile = new StreamReader(FileName, CodePage);
-                this.WorkingAera.Text = DownFile.ReadToEnd();
+                // Each line break becomes one "\n", as the character offsets below count it.
+                this.WorkingAera.Text = DownFile.ReadToEnd().Replace("\r\n", "\n");
                 int Length = WorkingAera.Lines.Length;
                 LineDatas = new LineData[Length];
                 for (int i = 0; i < Length; i++)

@@ -355,7 +355,7 @@ namespace ScriTra2
                         // left by a doubled or trailing separator, matches at index 0 and
                         // therefore matches every line.
                         SearchedPosition = LineSearched.IndexOf(str);
-                        if (SearchedPosition == 0 || SearchedPosition == LineSearched.Length - str.Length - 1)
+                        if (SearchedPosition == 0 || SearchedPosition == LineSearched.Length - str.Length)
                         {
                             IsComment = true;
                             break;
@@ -484,7 +484,7 @@ namespace ScriTra2
         /// <summary>
         /// Applies when the line, with spaces, tabs and U+3000 removed, starts with a name key. It
         /// returns the index just past the first occurrence of the key's last character in the
-        /// unstripped line, but only if the next character is narrow, U+3000 or '」'. Otherwise it
+        /// unstripped line, but only if the next character is narrow, U+3000 or '「'. Otherwise it
         /// returns 0, or -1 when the key runs to the end of the line. Example: key "Tom:" on "Tom :
         /// hi" matches "Tom:hi". The scan stops at ':' (index 4) and the next character is a space,
         /// so the result is 5.
@@ -508,7 +508,7 @@ namespace ScriTra2
                         {
                             return -1;
                         }
-                        if (Encoding.UTF8.GetByteCount(strRaw[CharSearched].ToString()) < 2 || strRaw[CharSearched] == '　' || strRaw[CharSearched] == '」')
+                        if (Encoding.UTF8.GetByteCount(strRaw[CharSearched].ToString()) < 2 || strRaw[CharSearched] == '　' || strRaw[CharSearched] == '「')
                             return CharSearched;
                         else
                             return 0;
@@ -541,22 +541,29 @@ namespace ScriTra2
         }
 
         /// <summary>
-        /// Returns the length of the leading run of wide characters. The run ends before a narrow
-        /// character, before U+3000, or before a listed mark when the punctuation filter is on and
-        /// not blank.
+        /// Returns the length of the leading run of wide characters. The run ends before U+3000, or
+        /// before a listed mark when the punctuation filter is on and not blank. With the inner-script
+        /// filter on it also ends before a narrow character; with it off, narrow characters between
+        /// wide ones stay inside the run, which ends after its last wide character.
         /// </summary>
         private Int32 Filter_End(string strRaw)
         {
             int CharSearched = 0;
+            int RunEnd = 0;
             while (CharSearched < strRaw.Length)
             {
                 if (EnableFilterPuncs && !String.IsNullOrWhiteSpace(Filter_Puncs) && Filter_Puncs.IndexOf(strRaw[CharSearched]) != -1)
                     break;
                 if (Encoding.UTF8.GetByteCount(strRaw[CharSearched].ToString()) < 2 || strRaw[CharSearched] == '　')
-                    break;
+                {
+                    if (EnableFilterInnerScripts || strRaw[CharSearched] == '　')
+                        break;
+                }
+                else
+                    RunEnd = CharSearched + 1;
                 CharSearched++;
             }
-            return CharSearched;
+            return RunEnd;
         }
 
         private Encoding _CodingIn;
@@ -892,6 +899,9 @@ namespace ScriTra2
                 return false;
             }
 
+            // The file open so far is let go first, so that reading the new rules (the CodingOut
+            // setter among them) does not rebuild or save its table under the new names.
+            IsFileOpened = false;
             string Extension = Path.GetExtension(FileName);
 
             OriFileN = FileName.Replace("_translated.", ".").Replace("_splitrules.", ".");
@@ -1416,10 +1426,10 @@ namespace ScriTra2
                         {
                             if (Filter_Puncs[i2] == '…')
                             {
-                                // "……" is reported as one mark when the pair is found past index
-                                // 0. btnSubmit and CountEditPosition also treat the pair as a
-                                // single separator.
-                                if (WordTable[LineNum][i].IndexOf("……") > 0)
+                                // "……" is reported as one mark when the pair is found anywhere
+                                // in the piece. btnSubmit and CountEditPosition also treat the
+                                // pair as a single separator.
+                                if (WordTable[LineNum][i].IndexOf("……") >= 0)
                                 {
                                     GET.Add("……");
                                     break;
@@ -1445,7 +1455,7 @@ namespace ScriTra2
                         {
                             if (Filter_Puncs[i2] == '…')
                             {
-                                if (WordTable[LineNum][i3].IndexOf("……") > 0)
+                                if (WordTable[LineNum][i3].IndexOf("……") >= 0)
                                 {
                                     GET.Add("……");
                                     break;
@@ -1466,9 +1476,10 @@ namespace ScriTra2
         }
 
         /// <summary>
-        /// Builds the text offered for editing: the translatable pieces joined by the mark of the
-        /// gap between them, with gaps whose mark is blank adding nothing. Under "G" the mark of
-        /// the leading piece comes first.
+        /// Builds the text offered for editing: the translatable pieces, each followed by the mark
+        /// of the gap after it, with gaps whose mark is blank adding nothing. Under "G" the list
+        /// starts with the gap before the first piece, which is not shown, so the gap after piece i
+        /// is gap i + 1.
         /// </summary>
         private string GetLine(int LineNum, string LineText)
         {
@@ -1479,17 +1490,13 @@ namespace ScriTra2
                 return null;
             }
             StringBuilder LineTrans = new StringBuilder();
-
-            if (WordTable[LineNum][0] == "G" && LineSigns != null && !String.IsNullOrWhiteSpace(LineSigns[0]))
-            {
-                LineTrans.Append(LineSigns[0]);
-            }
+            int Lead = WordTable[LineNum][0] == "G" ? 1 : 0;
 
             for (int i = 0; i < LineStrings.Length; i++)
             {
                 LineTrans.Append(LineStrings[i]);
-                if (i + 1 < LineSigns.Count && !String.IsNullOrWhiteSpace(LineSigns[i + 1]))
-                    LineTrans.Append(LineSigns[i + 1]);
+                if (i + Lead < LineSigns.Count && !String.IsNullOrWhiteSpace(LineSigns[i + Lead]))
+                    LineTrans.Append(LineSigns[i + Lead]);
             }
 
             return LineTrans.ToString();
@@ -1588,7 +1595,9 @@ namespace ScriTra2
                     }
                     else
                     {
-                        if (i < LineSigns.Count && !String.IsNullOrWhiteSpace(LineSigns[i]))
+                        // The reduced view leaves out the leading gap, so a mark comes only before
+                        // the later pieces.
+                        if (i > 0 && i < LineSigns.Count && !String.IsNullOrWhiteSpace(LineSigns[i]))
                         {
                             ColorTextZone.Select(Position, LineSigns[i].Length);
                             ColorTextZone.SelectionColor = ColorComment;
@@ -1616,11 +1625,11 @@ namespace ScriTra2
 
                         if (!InnerFilted)
                         {
-                            if (2 * i < WordTable[LineNum].Count)
+                            if (2 * i + 2 < WordTable[LineNum].Count)
                             {
-                                ColorTextZone.Select(Position, WordTable[LineNum][2 * i].Length);
+                                ColorTextZone.Select(Position, WordTable[LineNum][2 * i + 2].Length);
                                 ColorTextZone.SelectionColor = ColorComment;
-                                Position += WordTable[LineNum][2 * i].Length;
+                                Position += WordTable[LineNum][2 * i + 2].Length;
                             }
                         }
                         else
@@ -1685,7 +1694,9 @@ namespace ScriTra2
                     }
                     else
                     {
-                        if (i < LineSigns.Count && !String.IsNullOrWhiteSpace(LineSigns[i]))
+                        // The reduced view leaves out the leading gap, so a mark comes only before
+                        // the later pieces.
+                        if (i > 0 && i < LineSigns.Count && !String.IsNullOrWhiteSpace(LineSigns[i]))
                         {
                             ColorTextZone.Select(Position, LineSigns[i].Length);
                             ColorTextZone.SelectionColor = ColorComment;
@@ -1728,11 +1739,11 @@ namespace ScriTra2
 
                         if (!InnerFilted)
                         {
-                            if (2 * i < WordTable[LineNum].Count)
+                            if (2 * i + 2 < WordTable[LineNum].Count)
                             {
-                                ColorTextZone.Select(Position, WordTable[LineNum][2 * i].Length);
+                                ColorTextZone.Select(Position, WordTable[LineNum][2 * i + 2].Length);
                                 ColorTextZone.SelectionColor = ColorComment;
-                                Position += WordTable[LineNum][2 * i].Length;
+                                Position += WordTable[LineNum][2 * i + 2].Length;
                             }
                         }
                         else
@@ -1779,7 +1790,7 @@ namespace ScriTra2
             {
                 for (int i = 0; i < LineStrings.Length; i++)
                 {
-                    if (i < LineSigns.Count && !String.IsNullOrWhiteSpace(LineSigns[i]))
+                    if (i > 0 && i < LineSigns.Count && !String.IsNullOrWhiteSpace(LineSigns[i]))
                     {
                         ColorTextZone.Select(Position, LineSigns[i].Length);
                         ColorTextZone.SelectionColor = ColorComment;
@@ -1954,12 +1965,14 @@ namespace ScriTra2
                     }
 
                     // Under "G" the punctuation rules rewrite the non-translatable piece just
-                    // before each translatable item.
+                    // before each translatable item, and the closing one after the last item.
                     if (AutoReplace_Puncs)
                     {
                         for (int j = 0; j < ReplaceRules_Puncs.Count; j += 2)
                         {
                             WordTable[LineNum][i - 1] = WordTable[LineNum][i - 1].Replace(ReplaceRules_Puncs[j], ReplaceRules_Puncs[j + 1]);
+                            if (i + 2 == WordTable[LineNum].Count)
+                                WordTable[LineNum][i + 1] = WordTable[LineNum][i + 1].Replace(ReplaceRules_Puncs[j], ReplaceRules_Puncs[j + 1]);
                         }
                     }
                 }
@@ -2196,7 +2209,7 @@ namespace ScriTra2
                 if (SplitPuncs && !String.IsNullOrWhiteSpace(Filter_Puncs))
                 {
                     String TempStr=String.Copy(newline.ToString());
-                    if (Filter_Puncs.IndexOf('…') > 0)
+                    if (Filter_Puncs.IndexOf('…') >= 0)
                     {
                         // "……" is replaced before the per-mark loop. Otherwise each '…' would
                         // become its own Spliter, adding an empty piece and shifting every later
@@ -2311,6 +2324,7 @@ namespace ScriTra2
 
         public void Clear()
         {
+            LineOnEdit = -1;
             DisplayAera.TextZone.Clear();
             TranslateBox.Clear();
             OriTextDisplay.Clear();

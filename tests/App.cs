@@ -108,7 +108,10 @@ namespace ScriTra2.Tests
                     {
                         dialog.Field<ComboBox>("fileNameComboBox").Text = DialogPath;
                         DialogPath = null;
-                        dialog.Field<Button>("openSaveButton").PerformClick();
+                        // Clicked after this tick returns, so that a message box it opens is
+                        // answered by a later tick.
+                        Button button = dialog.Field<Button>("openSaveButton");
+                        open.BeginInvoke((Action)button.PerformClick);
                     }
                     else
                         open.DialogResult = DialogResult.Cancel;
