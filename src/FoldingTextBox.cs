@@ -442,10 +442,11 @@ namespace ScriTra2
                             Depth -= 1;
                     }
                 }
-                if (LineDatas[TmpLine].LType == LineNumType.FoldingStart && !LineDatas[TmpLine].IsFolded)
+                // Inside a folded start every start counts, since every end inside it is hidden.
+                if (LineDatas[TmpLine].LType == LineNumType.FoldingStart && (!LineDatas[TmpLine].IsFolded || LineDatas[BeginOfFoldingAera].IsFolded))
                     Depth += 1;
                 TmpLine++;
-            }while(Depth>0 && TmpLine < LineDatas.Length);
+                }while(Depth>0 && TmpLine < LineDatas.Length);
             return TmpLine;
         }
 
@@ -461,16 +462,20 @@ namespace ScriTra2
                 return EndOfFoldingAera;
             int Depth = 1;      //为1表示非嵌套模式，大于1则表示折叠嵌套的深度
             int TmpLine = EndOfFoldingAera;
-            do
+            // An end line given here closes the region sought, so the walk starts above it.
+            if (LineDatas[TmpLine].LType == LineNumType.FoldingEnd)
+                TmpLine--;
+            while (TmpLine >= 0)
             {
-                if (LineDatas[TmpLine].LType == LineNumType.FoldingEnd)
+                // Hidden ends belong to folded regions, whose starts are not counted either.
+                if (LineDatas[TmpLine].LType == LineNumType.FoldingEnd && LineDatas[TmpLine].FirstCharIndex != int.MaxValue)
                     Depth += 1;
                 if (LineDatas[TmpLine].LType == LineNumType.FoldingStart && !LineDatas[TmpLine].IsFolded)
                     Depth -= 1;
                 if (Depth == 0)
                     break;
                 TmpLine--;
-            } while (TmpLine >= 0);
+            }
             return TmpLine;
         }
 
@@ -518,6 +523,7 @@ namespace ScriTra2
 
             //对该工作区进行覆盖处理
             int Volumn = 0;
+            int Hidden = 0;
             for (int i = CurrentLine + 1; i < End; i++)     //注意：这里使用的是 “<” 而不是 “<=”
                 if (LineDatas[i].FirstCharIndex != int.MaxValue)
                 {
@@ -526,15 +532,17 @@ namespace ScriTra2
                     // int.MaxValue keeps GetRealLineFromCharIndex from choosing them.
                     Volumn = Volumn + LineDatas[i].LineLength+1;
                     LineDatas[i].FirstCharIndex = int.MaxValue;
+                    Hidden++;
                 }
             WorkingAera.Select(LineDatas[CurrentLine].FirstCharIndex + LineDatas[CurrentLine].LineLength,Volumn + 1);
-            LineDatas[CurrentLine].FoldingText.Append(WorkingAera.SelectedRtf);
+            // The hidden lines are kept as plain text: Mono writes and pastes CJK text in RTF wrongly.
+            LineDatas[CurrentLine].FoldingText.Append(WorkingAera.SelectedText);
             WorkingAera.SelectedText = "\n";
             LineDatas[CurrentLine].IsFolded = true;
 
             //对折叠点行号表示信息进行重新建立
             for (int i = End; i < this.LineDatas.Length; i++ )
-                LineDatas[i].LinkedLineNum -= End - CurrentLine - 1;
+                LineDatas[i].LinkedLineNum -= Hidden;
 
             //重新刷新函数之后的所有活跃行的起始偏移字符值
             if (End < LineDatas.Length)
@@ -557,9 +565,9 @@ namespace ScriTra2
             WorkingAera.SelectionStart = LineDatas[CurrentLine].FirstCharIndex + LineDatas[CurrentLine].LineLength;
             //这样设置，力保选中内容是折叠行的后面一个字符
             WorkingAera.Select(WorkingAera.SelectionStart, 1);
-            // The single "\n" left by _Fold is replaced by the saved RTF, which holds the removed
+            // The single "\n" left by _Fold is replaced by the saved text, which holds the removed
             // newlines and lines.
-            WorkingAera.SelectedRtf = LineDatas[CurrentLine].FoldingText.ToString();
+            WorkingAera.SelectedText = LineDatas[CurrentLine].FoldingText.ToString();
             // IsFolded must be cleared before the offsets are recomputed, or
             // Reset1stIndexOfFollowingLines would skip the restored lines and leave them at
             // int.MaxValue.
@@ -570,8 +578,12 @@ namespace ScriTra2
     
             //由EndOfFoldingAera函数重新算出折叠行的末尾行，并根据此正确设置折叠点之后所有折叠行的起始行号
             int End = this.EndOfFoldingAera(CurrentLine);
+            int Shown = 0;
+            for (int i = CurrentLine + 1; i < End; i++)
+                if (LineDatas[i].FirstCharIndex != int.MaxValue)
+                    Shown++;
             for (int i = End; i < this.LineDatas.Length; i++)
-                LineDatas[i].LinkedLineNum += End - CurrentLine - 1;
+                LineDatas[i].LinkedLineNum += Shown;
         }
 
         private void FoldCascade(int FoldPoint)
@@ -686,14 +698,17 @@ namespace ScriTra2
                 return false;
 
             int Depth = 0;
-            // Open starts and ends strictly between must balance, so the new region does not cut
-            // through an existing open region; otherwise nothing changes.
+            // Open starts and ends strictly between must pair up, an end never before its start,
+            // so the new region does not cut through an existing open region; otherwise nothing
+            // changes.
             for (int i = StartLine + 1; i < EndLine; i++)
             {
                 if (LineDatas[i].LType == LineNumType.FoldingStart && !LineDatas[i].IsFolded)
                     Depth++;
                 if (LineDatas[i].LType == LineNumType.FoldingEnd)
                     Depth--;
+                if (Depth < 0)
+                    return false;
             }
             if (Depth != 0)
                 return false;
@@ -809,7 +824,8 @@ namespace ScriTra2
             if (this.LineDatas == null || StartLine < 0 || StartLine >= LineDatas.Length || LineDatas[StartLine].LType == LineNumType.Normal)
                 return;
 
-            int TmpPoint = this.BeginOfFoldingAera(StartLine);
+            // A folded start is its own region's start, which BeginOfFoldingAera passes over.
+            int TmpPoint = LineDatas[StartLine].LType == LineNumType.FoldingStart ? StartLine : this.BeginOfFoldingAera(StartLine);
             if (TmpPoint < 0)
                 return;
 
@@ -838,7 +854,9 @@ namespace ScriTra2
 
         private void WorkingAera_VScroll(object sender, EventArgs e)
         {
-            if (!RefreshLN_Lock)
+            // Mono raises VScroll while a text set by code has emptied the box, when the caret
+            // cannot be read; Windows sends no scroll event then.
+            if (!RefreshLN_Lock && WorkingAera.TextLength > 0)
                 RefreshLineNumber();
             if (Child != null)
                 VSynchronize();

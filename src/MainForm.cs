@@ -148,7 +148,7 @@ namespace ScriTra2
 				{
 					case 253874: filemenuOpen_Click(null, null); break;
 					case 253875: filemenuSave_Click(null, null); break;
-					case 253876: setmenuWrap_Click(null, null); break;
+					case 253876: setmenuWrap.PerformClick(); break;
 					case 253877: SrcBox.StartTrans(null, null); break;
 					// Ctrl+Enter and Ctrl+PageDown both submit the current line and move on.
 					case 253881: SrcBox.btnSubmit_Click(null, null); break;

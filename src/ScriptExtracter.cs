@@ -780,6 +780,7 @@ namespace ScriTra2
             LineOnEdit = -1;
 
             DisplayAera.UnFold(-1, false);
+            btnFoldAll.Text = "折叠所有";
 
             SuccessLoadTable = false;
 
@@ -2301,9 +2302,10 @@ namespace ScriTra2
             ToolTipOri.Hide(DisplayAera.TextZone);
 
             int LineOnTip = DisplayAera.GetRealLineFromCharIndex(DisplayAera.TextZone.SelectionStart);
-            // SelectionStart + SelectionLength - 1 is the last selected character, so a selection
-            // that ends at the end of a line does not reach into the next one.
-            int FinalLine = DisplayAera.GetRealLineFromCharIndex(DisplayAera.TextZone.SelectionStart + DisplayAera.TextZone.SelectionLength - 1);
+            // SelectionStart + the selected length - 1 is the last selected character, so a
+            // selection that ends at the end of a line does not reach into the next one. The length
+            // is taken from SelectedText, as Mono's SelectionLength counts each line break twice.
+            int FinalLine = DisplayAera.GetRealLineFromCharIndex(DisplayAera.TextZone.SelectionStart + DisplayAera.TextZone.SelectedText.Length - 1);
 
             StringBuilder TipStrings = new StringBuilder();
             for (int i = LineOnTip; i <= FinalLine; i++)
@@ -2349,8 +2351,8 @@ namespace ScriTra2
                 DisplayAera.Fold(TopLine, true);
                 return;
             }
-            //长度不为0则设置新折叠区
-            int EndLine = DisplayAera.GetRealLineFromCharIndex(DisplayAera.TextZone.SelectionStart + DisplayAera.TextZone.SelectionLength - 1);
+            //长度不为0则设置新折叠区（Mono 的 SelectionLength 把换行算作两个字符，故用 SelectedText 的长度）
+            int EndLine = DisplayAera.GetRealLineFromCharIndex(DisplayAera.TextZone.SelectionStart + DisplayAera.TextZone.SelectedText.Length - 1);
 
             if (!DisplayAera.DefineFoldingAera(TopLine, EndLine))
             {
