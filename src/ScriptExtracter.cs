@@ -2133,7 +2133,8 @@ namespace ScriTra2
             else
             {
                 DisplayAera.UnFold(-1, true);
-                TranslateBox_TextChanged(null, null);
+                // The unfolded lines come back as plain text, so every line is coloured again.
+                ColorAll();
                 btnFoldAll.Text = "折叠所有";
             }
             DisplayAera.TextZone.Enabled = true;

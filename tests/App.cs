@@ -27,9 +27,19 @@ namespace ScriTra2.Tests
         readonly Timer answerer = new Timer { Interval = 50 };
         DialogResult last = DialogResult.No;
 
+        static readonly string Root = Path.Combine(Path.GetTempPath(), "scritra-tests");
+
+        static App()
+        {
+            if (Directory.Exists(Root)) Directory.Delete(Root, true);
+            // Mono's file dialog reopens the folder it last showed, and shows a message box
+            // when that folder is gone, as the ones of an earlier run are now.
+            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono", "mwf_config"));
+        }
+
         public App(string dir = null, string settings = null)
         {
-            Dir = dir ?? Path.Combine(Path.GetTempPath(), "scritra-" + Guid.NewGuid().ToString("N"));
+            Dir = dir ?? Path.Combine(Root, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
             Directory.SetCurrentDirectory(Dir);
             if (settings != null)

@@ -65,6 +65,8 @@ namespace ScriTra2.Tests
                 Assert.Equal("9", app.Box.Field<Label[]>("LineNumber")[2].Text);
                 app.Press("btnFoldAll");
                 Assert.Equal(Script.Split('\n'), app.Text.Lines);
+                app.Text.Select(app.Box.LineDatas[1].FirstCharIndex, 1);
+                Assert.Equal(Color.Gray.ToArgb(), app.Text.SelectionColor.ToArgb());
             }
         }
 
