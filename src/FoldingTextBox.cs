@@ -446,7 +446,7 @@ namespace ScriTra2
                 if (LineDatas[TmpLine].LType == LineNumType.FoldingStart && (!LineDatas[TmpLine].IsFolded || LineDatas[BeginOfFoldingAera].IsFolded))
                     Depth += 1;
                 TmpLine++;
-                }while(Depth>0 && TmpLine < LineDatas.Length);
+            }while(Depth>0 && TmpLine < LineDatas.Length);
             return TmpLine;
         }
 
