@@ -221,8 +221,11 @@ namespace ScriTra2.Tests
                 app.Press("btnFoldAll");
                 Assert.True(Hidden(app, 1));
                 app.Press("btnFoldAll");
+                app.Text.Select(app.Box.LineDatas[1].FirstCharIndex, 1);
+                app.Text.SelectionColor = Color.Red;
                 app.Click("ForceReColor");
-                Assert.Equal("正在上色...".Length > 0, app.Src.Field<Label>("labFileName").Text.EndsWith("a.txt"));
+                app.Text.Select(app.Box.LineDatas[1].FirstCharIndex, 1);
+                Assert.Equal(Color.Gray.ToArgb(), app.Text.SelectionColor.ToArgb());
 
                 Assert.True(app.Src.WordWrap);
                 app.Click("setmenuWrap");
