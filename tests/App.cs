@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -94,7 +95,7 @@ namespace ScriTra2.Tests
 
         void AnswerDialogs(object sender, EventArgs e)
         {
-            foreach (Form open in new List<Form>(Application.OpenForms.Cast()))
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
             {
                 string type = open.GetType().Name;
                 if (type == "MessageBoxForm")
@@ -155,11 +156,6 @@ namespace ScriTra2.Tests
                 if (f != null) return (T)f.GetValue(o);
             }
             throw new MissingFieldException(o.GetType().Name, name);
-        }
-
-        public static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms) yield return f;
         }
 
         public static object Call(this object o, string name, params object[] args)
