@@ -1029,7 +1029,7 @@ namespace ScriTra2
 		/// </summary>
 		private void filemenuExit_Click(object sender, EventArgs e)
 		{
-			Application.Exit();
+			Close();
 		}
 
 

@@ -247,6 +247,8 @@ namespace ScriTra2.Tests
                 Ok(app);
                 app.Open(app.Write("b.txt", Script));
                 app.Form.Location = new Point(40, 30);
+                app.Click("filemenuExit");
+                Assert.False(app.Form.Visible);
             }
             using (var app = new App(dir))
             {
