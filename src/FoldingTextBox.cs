@@ -44,6 +44,8 @@ namespace ScriTra2
         public LineData[] LineDatas = null;                 //行数据，存储着折叠行信息，配合RefreshLineNumber()函数
         private Label[] LineNumber;                         //行号数组，与RichTextBox的设定相对应
         private Label[] LineControl;                        //折叠符号，与LineNumber相对应
+        private readonly Font GlyphFont = new Font("Calibri", 9, FontStyle.Regular);          //折叠符号的字体，各行共用
+        private readonly Font FoldPointFont = new Font("Segoe Keycaps", 9, FontStyle.Regular); //折叠点符号的字体，各行共用
         private Encoding _CodePage = Encoding.GetEncoding("gb18030");                 //文档的编码
         /*--------------角色为窗体的成员定义结束------------*/
 
@@ -74,8 +76,10 @@ namespace ScriTra2
         private void StopRepaint()
         {
             SendMessage(this.WorkingAera.Handle, WM_SETREDRAW, IntPtr.Zero, IntPtr.Zero);
-            // The mask saved here is written back unchanged by StartRepaint.
+            // The mask saved here is cleared while painting is stopped, and written back unchanged
+            // by StartRepaint.
             eventMask = SendMessage(this.WorkingAera.Handle, EM_GETEVENTMASK, IntPtr.Zero, IntPtr.Zero);
+            SendMessage(this.WorkingAera.Handle, EM_SETEVENTMASK, IntPtr.Zero, IntPtr.Zero);
         }
 
         //** 以下是恢复重绘的函数
@@ -141,10 +145,10 @@ namespace ScriTra2
             int LinePos = GetRealLineFromCharIndex(WorkingAera.GetCharIndexFromPosition(new Point(0, CurrentCtrl.Top + 7)));
             if (CurrentCtrl == null || LineDatas[LinePos].LType == LineNumType.Normal)
                 return;
-            // On a start line a double click toggles like a click; on an area or end line it folds
-            // the region BeginOfFoldingAera finds.
+            // On a start line the click before the double click has already toggled the region; on
+            // an area or end line it folds the region BeginOfFoldingAera finds.
             if (LineDatas[LinePos].LType == LineNumType.FoldingStart)
-                LineNumber_Click(sender, e);
+                return;
             else
                 Fold(BeginOfFoldingAera(LinePos));
         }
@@ -211,13 +215,13 @@ namespace ScriTra2
                 using (StreamWriter Writer = new StreamWriter(NewFile, CodePage))
                 {
                     // Every line but the last gets Environment.NewLine; the last is written only
-                    // if not blank. Text "a\nb\n" splits into "a", "b", "" and is written as
+                    // if not empty. Text "a\nb\n" splits into "a", "b", "" and is written as
                     // "a\r\nb\r\n", so a trailing newline is not doubled.
                     for (int i = 0; i < (LineDatas.Length - 1); i++)
                     {
                         Writer.WriteLine(LineDatas[i].IntactText);
                     }
-                    if (!string.IsNullOrWhiteSpace(LineDatas[LineDatas.Length - 1].IntactText))
+                    if (!string.IsNullOrEmpty(LineDatas[LineDatas.Length - 1].IntactText))
                         Writer.WriteLine(LineDatas[LineDatas.Length - 1].IntactText);
                     Writer.Close();
                 }
@@ -351,7 +355,7 @@ namespace ScriTra2
                     else
                         LineNumber[i].Text="    ";
                     LineData CurrentdData = LineDatas[TmpLine];
-                    LineControl[i].Font = new Font("Calibri", 9, FontStyle.Regular);
+                    LineControl[i].Font = GlyphFont;
                     switch (CurrentdData.LType)
                     {
                         case LineNumType.Normal:
@@ -362,7 +366,7 @@ namespace ScriTra2
                             break;
                         case LineNumType.FoldingStart:
                             if (LineNumber[i].Text != "    ")
-                                LineControl[i].Font = new Font("Segoe Keycaps", 9, FontStyle.Regular);
+                                LineControl[i].Font = FoldPointFont;
                             if (CurrentdData.IsFolded)
                                 LineControl[i].Text = "+";
                             else
@@ -953,7 +957,9 @@ namespace ScriTra2
 
         public void ScrollToMiddle(int LineNum)
         {
-            if (LineNum < 0 || LineNum >= WorkingAera.Lines.Length)
+            // LineNum is a real line, so it is bounded by LineDatas; a line hidden in a fold has no
+            // place to scroll to.
+            if (LineNum < 0 || LineDatas == null || LineNum >= LineDatas.Length || LineDatas[LineNum].FirstCharIndex == int.MaxValue)
                 return;
             //首先获取LineNum在window中的开始的滚动Y值
             int BegLine, EndLine, Volumn, CurrentPos;

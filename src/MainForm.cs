@@ -1148,10 +1148,12 @@ namespace ScriTra2
 			}
 			else
 			{
-				// Each match is removed with one adjoining separator: the one before it, or the
-				// one after it when the match is at the start. For example, "A,Bob,C" minus "Bob"
-				// gives Remove(1, 4) = "A,C". The loop repeats until no match remains.
-				int i = SrcBox.Filter_Names.IndexOf(nametrim);
+				// Each whole entry that matches is removed with one adjoining separator: the one
+				// before it, or the one after it when the match is at the start. For example,
+				// "A,Bob,C" minus "Bob" gives Remove(1, 4) = "A,C". The loop repeats until no match
+				// remains.
+				string spl = Options.Spliter.ToString();
+				int i = (spl + SrcBox.Filter_Names + spl).IndexOf(spl + nametrim + spl);
 				while (i >= 0)
 				{
 					if (i == 0)
@@ -1163,7 +1165,7 @@ namespace ScriTra2
 						SrcBox.Filter_Names = SrcBox.Filter_Names.Remove(i - 1, nametrim.Length + 1);
 					}
 
-					i = SrcBox.Filter_Names.IndexOf(nametrim);
+					i = (spl + SrcBox.Filter_Names + spl).IndexOf(spl + nametrim + spl);
 				}
 			}
 		}
@@ -1190,12 +1192,16 @@ namespace ScriTra2
 			}
 			else
 			{
-				// Pairs are removed until no entry equals the selection.
+				// Pairs are removed until no original (even index) equals the selection; a
+				// replacement that equals it is passed over.
 				int i = SrcBox.ReplaceRules_Puncs.IndexOf(SelectedKeywords);
 				while (i >= 0)
 				{
-					SrcBox.ReplaceRules_Puncs.RemoveRange(i, 2);
-					i = SrcBox.ReplaceRules_Puncs.IndexOf(SelectedKeywords);
+					if (i % 2 == 0)
+						SrcBox.ReplaceRules_Puncs.RemoveRange(i, 2);
+					else
+						i++;
+					i = SrcBox.ReplaceRules_Puncs.IndexOf(SelectedKeywords, i);
 				}
 			}
 		}
@@ -1233,11 +1239,15 @@ namespace ScriTra2
 			}
 			else
 			{
+				// As for punctuation, only an original and its replacement are removed.
 				int i = SrcBox.ReplaceRules_Names.IndexOf(SelectedKeywords);
 				while (i >= 0)
 				{
-					SrcBox.ReplaceRules_Names.RemoveRange(i, 2);
-					i = SrcBox.ReplaceRules_Names.IndexOf(SelectedKeywords);
+					if (i % 2 == 0)
+						SrcBox.ReplaceRules_Names.RemoveRange(i, 2);
+					else
+						i++;
+					i = SrcBox.ReplaceRules_Names.IndexOf(SelectedKeywords, i);
 				}
 			}
 		}

@@ -26,6 +26,11 @@ namespace ScriTra2
         /// by its punctuation mark.
         /// </summary>
         public Boolean InnerFilted = false;
+        /// <summary>
+        /// TextZone's ReadOnly before the reduced view made it read-only; showing the full text
+        /// again restores it.
+        /// </summary>
+        private Boolean ReadOnlyBeforeFilted = true;
         public Boolean IsFileOpened = false;
 
         public List<string> ReplaceRules_Puncs = new List<string>();
@@ -158,9 +163,9 @@ namespace ScriTra2
             get { return _CommentFilter; }
             set
             {
-                // The comparison ignores case, so a change in letter case alone neither stores the
-                // new text nor flags a rebuild.
-                if (String.Compare(_CommentFilter, value, true) != 0)
+                // The comparison is case-sensitive, as matching is, so a change in letter case alone
+                // stores the new text and flags a rebuild.
+                if (String.Compare(_CommentFilter, value, false) != 0)
                 {
                     _CommentFilter = value;
                     btnRebuild.Enabled = true;
@@ -174,7 +179,7 @@ namespace ScriTra2
             get { return _LineFilter; }
             set
             {
-                if (String.Compare(_LineFilter, value, true) != 0)
+                if (String.Compare(_LineFilter, value, false) != 0)
                 {
                     _LineFilter = String.Copy(value);
                     btnRebuild.Enabled = true;
@@ -188,7 +193,7 @@ namespace ScriTra2
             get { return _PuncFilter; }
             set
             {
-                if (String.Compare(_PuncFilter, value, true) != 0)
+                if (String.Compare(_PuncFilter, value, false) != 0)
                 {
                     _PuncFilter = value;
                     btnRebuild.Enabled = true;
@@ -204,12 +209,13 @@ namespace ScriTra2
             {
                 if (value != null)
                 {
-                    // Whitespace and line breaks are ignored when comparing, but the raw value is
-                    // what gets stored. A null value is ignored.
+                    // Whitespace and line breaks are removed, and the stripped value is compared
+                    // and stored, as names are matched against stripped lines. A null value is
+                    // ignored.
                     String tempstr = value.Replace("\n", "").Replace("　", "").Replace(" ", "").Replace("\t", "");
-                    if (String.Compare(_NameFilter, tempstr, true) != 0)
+                    if (String.Compare(_NameFilter, tempstr, false) != 0)
                     {
-                        _NameFilter = value;
+                        _NameFilter = tempstr;
                         btnRebuild.Enabled = true;
                     }
                 }
@@ -876,6 +882,8 @@ namespace ScriTra2
             catch
             {
                 MessageBox.Show("初始化分词表错误");
+                DisplayAera.TextZone.ReadOnly = OldState;
+                DisplayAera.TextZone.Enabled = true;
                 return;
             }
 
@@ -1156,6 +1164,10 @@ namespace ScriTra2
                     {
                         MessageBox.Show("读取分词表出错！");
                         SuccessLoadTable = false;
+                        // The row that failed is dropped, so the rebuild below extracts that line
+                        // anew instead of adding to its half-read entry.
+                        if (LNow >= Lstart)
+                            WordTable[LNow] = null;
                     }
                 }
             }
@@ -2070,6 +2082,7 @@ namespace ScriTra2
                 }
                 // ReadOnly is set before Text is replaced, so TextZone_TextChanged does not flag a
                 // rebuild.
+                ReadOnlyBeforeFilted = DisplayAera.TextZone.ReadOnly;
                 DisplayAera.TextZone.ReadOnly = true;
                 // The view has one line per table entry, joined by '\n'. The final break is
                 // dropped so the line count stays the same.
@@ -2104,6 +2117,8 @@ namespace ScriTra2
                     DisplayAera.LineDatas[x].LineLength = DisplayAera.LineDatas[x].IntactText.Length;
                 }
                 DisplayAera.TextZone.Text = String.Copy(DataGet.ToString(0, DataGet.Length - 1));
+                // Restored only once the full text is back, so that text does not flag a rebuild.
+                DisplayAera.TextZone.ReadOnly = ReadOnlyBeforeFilted;
 
                 DisplayAera.Reset1stIndexOfFollowingLines(0);
                 //恢复了

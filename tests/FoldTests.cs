@@ -83,6 +83,8 @@ namespace ScriTra2.Tests
                 ClickGlyph(app, 2, "OnDoubleClick");
                 Assert.True(Hidden(app, 2));
                 Assert.False(Hidden(app, 6));
+                // A double click comes after a click, which has already toggled a start line.
+                ClickGlyph(app, 0);
                 ClickGlyph(app, 0, "OnDoubleClick");
                 Assert.Equal(Script.Split('\n'), app.Text.Lines);
                 // A double click on an end line folds its own region, not all of them.
@@ -177,6 +179,17 @@ namespace ScriTra2.Tests
                 Assert.NotEqual(LineNumType.FoldingStart, app.Box.LineDatas[2].LType);
                 Assert.Equal(Script.Replace("三行目", "第三行").Split('\n'), app.Text.Lines);
             }
+            // Unfolding a region above a folded one that holds a folded region keeps all its lines
+            // hidden.
+            using (var app = Open("「一行目。」\n;一\n;二\n;三\n「二行目。」\n;四\n;五\n;六\n;七\n「三行目。」"))
+            {
+                Select(app, 6, 7);
+                app.Click("blockDefine");
+                app.Press("btnFoldAll");
+                ClickGlyph(app, 0);
+                Assert.True(Hidden(app, 8));
+                Assert.Equal(5, Row(app, 9));
+            }
         }
 
         [Fact]
@@ -242,6 +255,11 @@ namespace ScriTra2.Tests
                 app.Press("btnRebuild");
                 Assert.False(app.Src.btnRebuild.Enabled);
                 Assert.Equal("「新しい行。」", app.Box.LineDatas[9].IntactText);
+                // Showing the script again gives direct editing back.
+                app.Press("btnHideInner");
+                app.Press("btnHideInner");
+                Assert.False(app.Text.ReadOnly);
+                Assert.False(app.Src.btnRebuild.Enabled);
                 app.Click("tranmenuDirectEdit");
                 Assert.True(app.Text.ReadOnly);
 

@@ -183,6 +183,28 @@ namespace ScriTra2.Tests
                 Popup(app, 1, 0, 2);
                 app.Click("addtoNameReplace");
                 Assert.Empty(app.Src.ReplaceRules_Names);
+
+                // Only a whole name leaves the name filter, and only an original leaves a replacer,
+                // with its replacement.
+                Popup(app, 1, 1, 1);
+                app.Click("addtoNameFilter");
+                Popup(app, 1, 1, 1);
+                app.Click("addtoNameFilter");
+                Assert.Equal("春香|Haruka", app.Src.Filter_Names);
+                void Replace(string menu, int line, int start, int length, string to = null)
+                {
+                    Popup(app, line, start, length);
+                    app.InputText = to;
+                    app.Click(menu);
+                }
+                Replace("addtoPuncReplace", 1, 8, 1, "。");
+                Replace("addtoPuncReplace", 1, 7, 1, ".");
+                Replace("addtoPuncReplace", 1, 7, 1);
+                Assert.Equal(new[] { "」", "。" }, app.Src.ReplaceRules_Puncs);
+                Replace("addtoNameReplace", 1, 0, 2, "美咲");
+                Replace("addtoNameReplace", 2, 0, 2, "Misaki");
+                Replace("addtoNameReplace", 2, 0, 2);
+                Assert.Equal(new[] { "春香", "美咲" }, app.Src.ReplaceRules_Names);
             }
         }
 
@@ -282,7 +304,7 @@ namespace ScriTra2.Tests
             {
                 app.Open(app.Write("a.txt", Script));
                 app.Click("setmenuFilters");
-                app.Options.FilterName = "春香";
+                app.Options.FilterName = "春 香";
                 app.Options.EnableFilterNames = true;
                 Ok(app);
                 Popup(app, 2, 0, 2);

@@ -59,6 +59,9 @@ namespace ScriTra2.Tests
                 Assert.Equal(LineNumType.FoldingEnd, app.Box.LineDatas[7].LType);
                 Assert.Equal("LLLcccccccccccccccLLLLLLc", Colours(app, 3));
                 Assert.Equal(new string('c', 12), Colours(app, 6));
+                // The line on edit is highlighted over the same spans.
+                Start(app, 3);
+                Assert.Equal("LLLcccccccccccccccLLLLLLc", Colours(app, 3));
             }
         }
 
@@ -106,6 +109,15 @@ namespace ScriTra2.Tests
                 Assert.Equal("没有打开文件", app.Src.Field<Label>("labFileName").Text);
                 app.Open(script);
                 Assert.Equal("　「是啊、去散步吧。」", app.Text.Lines[2]);
+
+                // A line cut short outside the program no longer fits its row of the table, so the
+                // table is read up to that row and the line is split anew.
+                app.Click("filemenuClose");
+                File.WriteAllText(copy, File.ReadAllText(copy, Encoding.GetEncoding("gb18030")).Replace("おはよう。今日は", "おはよう。"),
+                    Encoding.GetEncoding("gb18030"));
+                app.Open(script);
+                Assert.Contains("读取分词表出错！", app.Messages);
+                Assert.Equal(new[] { "L", "【太郎】", "「", "おはよう", "。", "いい天気だね", "。" }, app.Src.Field<List<string>[]>("WordTable")[1]);
             }
         }
 
