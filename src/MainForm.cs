@@ -1088,11 +1088,7 @@ namespace ScriTra2
 				}
 				//处理人名
 				string namepure = SelectedKeywords.Trim().Replace(" ", "").Replace("\n", "").Replace("\u3000", "");
-				string spl = Options.Spliter.ToString();
-				// Filter_Names is one string joined by the separator. With a separator added at
-				// both ends, a whole entry stands between two separators. For example, with ','
-				// and "A,Bob,C": ",C," is found in ",A,Bob,C,".
-				if ((spl + SrcBox.Filter_Names + spl).IndexOf(spl + namepure + spl) >= 0)
+				if (NameFilterIndex(namepure) >= 0)
 				{
 					addtoNameFilter.Text = "从人名过滤器中删除\"" + namepure + "\"";
 					IsAddNameFilter = false;
@@ -1134,6 +1130,19 @@ namespace ScriTra2
 
 
 		/// <summary>
+		/// Where the whole entry Name starts in SrcBox.Filter_Names, or -1. Filter_Names is one
+		/// string joined by the separator; with a separator added at both ends, a whole entry
+		/// stands between two separators. For example, with ',' and "A,Bob,C": ",C," is found at
+		/// 6 in ",A,Bob,C,", where "C" starts in "A,Bob,C".
+		/// </summary>
+		private int NameFilterIndex(string Name)
+		{
+			string spl = Options.Spliter.ToString();
+			return (spl + SrcBox.Filter_Names + spl).IndexOf(spl + Name + spl);
+		}
+
+
+		/// <summary>
 		/// 右键菜单添加删除人名过滤器
 		/// </summary>
 		private void addtoNameFilter_Click(object sender, EventArgs e)
@@ -1152,8 +1161,7 @@ namespace ScriTra2
 				// before it, or the one after it when the match is at the start. For example,
 				// "A,Bob,C" minus "Bob" gives Remove(1, 4) = "A,C". The loop repeats until no match
 				// remains.
-				string spl = Options.Spliter.ToString();
-				int i = (spl + SrcBox.Filter_Names + spl).IndexOf(spl + nametrim + spl);
+				int i = NameFilterIndex(nametrim);
 				while (i >= 0)
 				{
 					if (i == 0)
@@ -1165,7 +1173,7 @@ namespace ScriTra2
 						SrcBox.Filter_Names = SrcBox.Filter_Names.Remove(i - 1, nametrim.Length + 1);
 					}
 
-					i = (spl + SrcBox.Filter_Names + spl).IndexOf(spl + nametrim + spl);
+					i = NameFilterIndex(nametrim);
 				}
 			}
 		}
@@ -1217,10 +1225,8 @@ namespace ScriTra2
 				string ori = Microsoft.VisualBasic.Interaction.InputBox("你要把人名" + SelectedKeywords + "替换成什么？", "", "");
 				SrcBox.ReplaceRules_Names.Add(SelectedKeywords);
 				string namepure = SelectedKeywords.Trim().Replace(" ", "").Replace("\n", "").Replace("\u3000", "");
-				string spl = ((char)Options.Spliter).ToString();
-				// The same whole-entry check as in popupMenu_Opening. The name is appended only
-				// if it is not already listed.
-				if ((spl + SrcBox.Filter_Names + spl).IndexOf(spl + namepure + spl) < 0)
+				// The name is appended only if it is not already listed.
+				if (NameFilterIndex(namepure) < 0)
 				{
 					if (string.IsNullOrWhiteSpace(SrcBox.Filter_Names))
 						SrcBox.Filter_Names = namepure;
@@ -1229,7 +1235,7 @@ namespace ScriTra2
 				}
 				SrcBox.ReplaceRules_Names.Add(ori);
 				namepure = ori.Trim().Replace(" ", "").Replace("\n", "").Replace("\u3000", "");
-				if ((spl + SrcBox.Filter_Names + spl).IndexOf(spl + namepure + spl) < 0)
+				if (NameFilterIndex(namepure) < 0)
 				{
 					if (string.IsNullOrWhiteSpace(SrcBox.Filter_Names))
 						SrcBox.Filter_Names = namepure;
