@@ -596,7 +596,6 @@ namespace ScriTra2
                 LineDatas[FoldPoint].LType != LineNumType.FoldingStart )                
                 return;
 
-            StringBuilder Cls = new StringBuilder(WorkingAera.Text);
             int End = this.EndOfFoldingAera(FoldPoint);
             //现假设某折叠区域为[...FoldPoint[<FoldPoint.1[ </FoldPoint.1]...<FoldPoint.k[ </FoldPoint.k].. ...]/FoldPoint]...
             //从开始点FoldPoint开始，如果遇到子折叠区就进行递归操作，否则遇到</FoldPoint.k]则执行终止操作
@@ -628,7 +627,6 @@ namespace ScriTra2
         {
             if (LineDatas == null)                
                 return;
-            StringBuilder Cls = new StringBuilder(WorkingAera.Text);
             int CurrentLine = GetRealLineFromCharIndex(WorkingAera.SelectionStart);
 
             //启用锁定防止重绘
@@ -666,7 +664,6 @@ namespace ScriTra2
         {
             if (LineDatas == null)
                 return;
-            StringBuilder Cls = new StringBuilder(WorkingAera.Text);
             int CurrentLine = GetRealLineFromCharIndex(WorkingAera.SelectionStart);
 
             //启用锁定防止重绘
@@ -883,7 +880,7 @@ namespace ScriTra2
                     //首先找出WorkingAera当前的滚动位置
                     int CurrentPos = GetScrollPos(this.WorkingAera.Handle, SB_VERT);
                     //因为要向子窗口传送滚动消息，所以约定子窗口的第一全局行为滚动同步基准行，借此找出当前所需的滚动位置
-                    SendMessage(Child.TextZone.Handle, WM_VSCROLL, (IntPtr)(SB_THUMBPOSITION + 65536 * CurrentPos), (IntPtr)0);
+                    SendMessage(Child.TextZone.Handle, WM_VSCROLL, (IntPtr)(SB_THUMBPOSITION + 65536 * CurrentPos), IntPtr.Zero);
                 }
                 else
                     Child.ScrollLock = false;
@@ -905,7 +902,7 @@ namespace ScriTra2
                     //首先找出WorkingAera当前的滚动位置
                     int CurrentPos = GetScrollPos(this.WorkingAera.Handle, SB_HORZ);
                     //因为要向子窗口传送滚动消息，所以约定子窗口的第一全局行为滚动同步基准行，借此找出当前所需的滚动位置
-                    SendMessage(Child.TextZone.Handle, WM_HSCROLL, (IntPtr)(SB_THUMBPOSITION + 65536 * (CurrentPos+1)), (IntPtr)0);
+                    SendMessage(Child.TextZone.Handle, WM_HSCROLL, (IntPtr)(SB_THUMBPOSITION + 65536 * (CurrentPos+1)), IntPtr.Zero);
                     //子窗口会出现“光标跳动”的现象的地方在于这里，它执行水平滚动的时候，它会让光标跳动，而且还会出现到端时会光标跳过到最右边
                     //而且会发现无法再次滚动到光标位置的现象！
                 }
@@ -975,7 +972,7 @@ namespace ScriTra2
             CurrentPos = Math.Max(CurrentPos + Volumn, 0);
             //最后根据元组中的行所对应的位置出首字符位置，执行Select语句，以及向windows发送执行滚动操作的消息，使之滚到该首字符位置到中央中。
             WorkingAera.SelectionStart = LineDatas[LineNum].FirstCharIndex;
-            SendMessage(WorkingAera.Handle, WM_VSCROLL, (IntPtr)(SB_THUMBPOSITION + 65536 * (CurrentPos + 1)), (IntPtr)0);
+            SendMessage(WorkingAera.Handle, WM_VSCROLL, (IntPtr)(SB_THUMBPOSITION + 65536 * (CurrentPos + 1)), IntPtr.Zero);
         }
 
         private void WorkingAera_MouseClick(object sender, MouseEventArgs e)

@@ -1380,7 +1380,6 @@ namespace ScriTra2
             }
             //保留第一个，方便存储
             StringBuilder TranslatingPart = new StringBuilder(LineText);
-            string[] GET = null;
             int Position, i, i2;
             if (WordTable[LineNum][0] == "G")
             {
@@ -1410,9 +1409,7 @@ namespace ScriTra2
                 }
             }
             // A Spliter already present in the text splits it as well.
-            GET = TranslatingPart.ToString().Split(new Char[] { Spliter });
-
-            return GET;
+            return TranslatingPart.ToString().Split(new Char[] { Spliter });
         }
 
         /// <summary>
@@ -1526,7 +1523,6 @@ namespace ScriTra2
                 return -1;
             }
 
-            int GetLineNum = StartLineNum;
             for (int i = StartLineNum; i < WordTable.Length; i++)
             {
                 if (DisplayAera.LineDatas[i].FirstCharIndex == int.MaxValue)//折叠行
@@ -1535,8 +1531,7 @@ namespace ScriTra2
                 }
                 if (String.Compare(WordTable[i][0], "G") != 0 || WordTable[i].Count > 2)
                 {
-                    GetLineNum = i;
-                    return GetLineNum;
+                    return i;
                 }
             }
 
@@ -1550,7 +1545,6 @@ namespace ScriTra2
                 return -1;
             }
 
-            int TheLineNum = StartLineNum;
             for (int i = StartLineNum; i >= 0; i--)
             {
                 if (DisplayAera.LineDatas[i].FirstCharIndex == int.MaxValue)//折叠行
@@ -1559,8 +1553,7 @@ namespace ScriTra2
                 }
                 if (WordTable[i][0] != "G" || WordTable[i].Count > 2)
                 {
-                    TheLineNum = i;
-                    return TheLineNum;
+                    return i;
                 }
             }
 
@@ -1583,8 +1576,7 @@ namespace ScriTra2
 
             String LineText = DisplayAera.LineDatas[LineNum].IntactText;
 
-            RichTextBox ColorTextZone = new RichTextBox();
-            ColorTextZone = DisplayAera.TextZone;
+            RichTextBox ColorTextZone = DisplayAera.TextZone;
 
             string[] LineStrings = GetLines(LineNum, LineText);
             List<String> LineSigns = GetPuncs(LineNum);
@@ -1962,7 +1954,7 @@ namespace ScriTra2
                 {
                     // Translatable items sit at 2, 4, ..., so item i takes piece i / 2 - 1: item 2
                     // takes piece 0 and item 4 takes piece 1.
-                    TransNum = Convert.ToInt32((i) / 2) - 1;
+                    TransNum = i / 2 - 1;
                     if (TransNum < LineStrings.Length && !String.IsNullOrWhiteSpace(LineStrings[TransNum]))
                     {
                         WordTable[LineNum][i] = String.Copy(LineStrings[TransNum]);
@@ -1996,7 +1988,7 @@ namespace ScriTra2
                 {
                     // Under "L", items 1, 3, ... take pieces 0, 1, ..., and the punctuation rules
                     // then rewrite the piece after each item.
-                    TransNum = Convert.ToInt32((i - 1) / 2);
+                    TransNum = (i - 1) / 2;
                     if (TransNum < LineStrings.Length && !String.IsNullOrWhiteSpace(LineStrings[TransNum]))
                     {
                         WordTable[LineNum][i] = String.Copy(LineStrings[TransNum]);
