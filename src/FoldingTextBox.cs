@@ -354,9 +354,9 @@ namespace ScriTra2
                         LineNumber[i].Text = (TmpLine + 1).ToString();
                     else
                         LineNumber[i].Text="    ";
-                    LineData CurrentdData = LineDatas[TmpLine];
+                    LineData CurrentData = LineDatas[TmpLine];
                     LineControl[i].Font = GlyphFont;
-                    switch (CurrentdData.LType)
+                    switch (CurrentData.LType)
                     {
                         case LineNumType.Normal:
                             LineControl[i].Text = " ";
@@ -367,7 +367,7 @@ namespace ScriTra2
                         case LineNumType.FoldingStart:
                             if (LineNumber[i].Text != "    ")
                                 LineControl[i].Font = FoldPointFont;
-                            if (CurrentdData.IsFolded)
+                            if (CurrentData.IsFolded)
                                 LineControl[i].Text = "+";
                             else
                                 LineControl[i].Text = "-";
@@ -833,12 +833,12 @@ namespace ScriTra2
             //折叠起始处为当前折叠语句块的起始位置
             if (LineDatas[TmpPoint].IsFolded)
                 this.UnFold(TmpPoint);
-            int TmpPoint2 = this.EndOfFoldingAera(TmpPoint);
+            int End = this.EndOfFoldingAera(TmpPoint);
             LineDatas[TmpPoint].LType = LineNumType.Normal;
 
             //折叠点起始语句和折叠点末尾语句之间的所有折叠语句需要修改设置为平常语句，而且需要跳过那些逻辑上被隐藏的折叠语句
             TmpPoint++;
-            while(TmpPoint < TmpPoint2)
+            while(TmpPoint < End)
             {
                 if (LineDatas[TmpPoint].LType == LineNumType.FoldingStart && !LineDatas[TmpPoint].IsFolded)
                     TmpPoint = this.EndOfFoldingAera(TmpPoint);
@@ -849,8 +849,8 @@ namespace ScriTra2
                     TmpPoint++;
                 }
             }
-            // TmpPoint2 is one past the end line, so this clears the end marker.
-            LineDatas[TmpPoint2 - 1].LType = LineNumType.Normal;
+            // End is one past the end line, so this clears the end marker.
+            LineDatas[End - 1].LType = LineNumType.Normal;
         }
 
         private void WorkingAera_VScroll(object sender, EventArgs e)

@@ -541,8 +541,8 @@ namespace ScriTra2
 		{
 			// The settings are written to a random temp name in the current directory, then copied
 			// over the settings file. A failure while writing leaves the old file in place.
-			string StR = Path.GetRandomFileName();
-			using (FileStream fs = File.Create(StR))
+			string TmpFileName = Path.GetRandomFileName();
+			using (FileStream fs = File.Create(TmpFileName))
 			using (StreamWriter sw = new StreamWriter(fs))
 			{
 				//写入基本配置
@@ -616,8 +616,8 @@ namespace ScriTra2
 				sw.Close();
 			}
 
-			File.Copy(StR, SettingFileN, true);
-			File.Delete(StR);
+			File.Copy(TmpFileName, SettingFileN, true);
+			File.Delete(TmpFileName);
 		}
 
 

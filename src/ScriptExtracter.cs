@@ -126,15 +126,15 @@ namespace ScriTra2
             }
         }
 
-        private Color _ColorHightLight;
+        private Color _ColorHighLight;
         public Color ColorHighLight
         {
-            get { return _ColorHightLight; }
+            get { return _ColorHighLight; }
             set
             {
-                if (_ColorHightLight != value)
+                if (_ColorHighLight != value)
                 {
-                    _ColorHightLight = value;
+                    _ColorHighLight = value;
                     ReColor = true;
                 }
             }
@@ -1007,12 +1007,12 @@ namespace ScriTra2
                                 line = SR.ReadLine();
                                 // The rule line holds from/to pairs joined by a literal '|', not
                                 // Spliter, so rule texts must not contain '|'. An odd count throws
-                                // on nums[i + 1]; the pairs read so far are kept.
-                                String[] nums = line.Split(new char[] { '|' });
-                                for (int i = 0; i < nums.Length; i += 2)
+                                // on RuleTexts[i + 1]; the pairs read so far are kept.
+                                String[] RuleTexts = line.Split(new char[] { '|' });
+                                for (int i = 0; i < RuleTexts.Length; i += 2)
                                 {
-                                    ReplaceRules_Puncs.Add(nums[i]);
-                                    ReplaceRules_Puncs.Add(nums[i + 1]);
+                                    ReplaceRules_Puncs.Add(RuleTexts[i]);
+                                    ReplaceRules_Puncs.Add(RuleTexts[i + 1]);
                                 }
                             }
                             catch { MessageBox.Show("读取标点替换设置出错！"); }
@@ -1026,11 +1026,11 @@ namespace ScriTra2
                                 line = SR.ReadLine();
                                 AutoReplace_Names = line.Contains("True");
                                 line = SR.ReadLine();
-                                String[] nums = line.Split(new char[] { '|' });
-                                for (int i = 0; i < nums.Length; i += 2)
+                                String[] RuleTexts = line.Split(new char[] { '|' });
+                                for (int i = 0; i < RuleTexts.Length; i += 2)
                                 {
-                                    ReplaceRules_Names.Add(nums[i]);
-                                    ReplaceRules_Names.Add(nums[i + 1]);
+                                    ReplaceRules_Names.Add(RuleTexts[i]);
+                                    ReplaceRules_Names.Add(RuleTexts[i + 1]);
                                 }
                             }
                             catch { MessageBox.Show("读取人名替换设置出错！"); }
@@ -1424,7 +1424,7 @@ namespace ScriTra2
                 return null;
             }
 
-            List<String> GET = new List<string>();
+            List<String> LineSigns = new List<string>();
             int i,i2,i3;
             if (WordTable[LineNum][0] == "G")
             {
@@ -1441,17 +1441,17 @@ namespace ScriTra2
                                 // pair as a single separator.
                                 if (WordTable[LineNum][i].IndexOf("……") >= 0)
                                 {
-                                    GET.Add("……");
+                                    LineSigns.Add("……");
                                     break;
                                 }
                             }
-                            GET.Add(Filter_Puncs[i2].ToString());
+                            LineSigns.Add(Filter_Puncs[i2].ToString());
                             break;
                         }
                     }
                     if (i2 >= Filter_Puncs.Length)
                     {
-                        GET.Add(" ");
+                        LineSigns.Add(" ");
                     }
                 }
             }
@@ -1467,22 +1467,22 @@ namespace ScriTra2
                             {
                                 if (WordTable[LineNum][i3].IndexOf("……") >= 0)
                                 {
-                                    GET.Add("……");
+                                    LineSigns.Add("……");
                                     break;
                                 }
                             }
-                            GET.Add(Filter_Puncs[i2].ToString());
+                            LineSigns.Add(Filter_Puncs[i2].ToString());
                             break;
                         }
                     }
                     if (i2 >= Filter_Puncs.Length)
                     {
-                        GET.Add(" ");
+                        LineSigns.Add(" ");
                     }
                 }
             }
 
-            return GET;
+            return LineSigns;
         }
 
         /// <summary>
